@@ -1,0 +1,52 @@
+using System;
+
+namespace StmParser
+{
+    /// <summary>
+    /// Thrown to unwind out of the current routine when a return statement runs, so it acts as
+    /// control flow rather than as an error report.
+    /// </summary>
+    public class ReturnExecuted : Exception
+    {
+
+        public void hi()
+        { }
+        public ReturnExecuted()
+            :
+            base()
+        {
+            this.hi();
+        }
+
+
+        public ReturnExecuted(String message)
+            :
+            base(message)
+        {
+            this.hi();
+        }
+
+
+        public ReturnExecuted(String message, Exception innerException)
+            :
+            base(message, innerException)
+        {
+            this.hi();
+        }
+
+
+        /// <summary>
+        /// Needed for the exception to be rebuilt from serialized data.
+        /// </summary>
+        protected internal ReturnExecuted(System.Runtime.Serialization.SerializationInfo info,
+            System.Runtime.Serialization.StreamingContext context)
+            :
+            base(info, context)
+        {
+            this.hi();
+        }
+        static ReturnExecuted()
+        {
+        }
+    }
+}
