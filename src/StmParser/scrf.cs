@@ -28,14 +28,15 @@ namespace StmParser
             while (true)
             {
                 // Each leading "..\\" climbs one directory: p1 "c:\\a\\b" and p2 "..\\x.txt" give
-                // "c:\\a\\x.txt". Only backslash separators are recognised.
+                // "c:\\a\\x.txt". Only backslash separators are recognised; the result uses this
+                // system's separator.
                 if (!p2.StartsWith("..\\")) break;
                 p1 = Path.GetDirectoryName(p1);
                 p2 = p2.Remove(0, 3);
             }
             if (p2.StartsWith("\\")) res = p1 + p2;
             else res = p1 + "\\" + p2;
-            return res;
+            return res.Replace('\\', Path.DirectorySeparatorChar);
         }
         public ScriptFile(string fname)
         {
@@ -59,8 +60,8 @@ namespace StmParser
                 foreach (string line in lines)
                 {
                     // Only the first space-separated token is classified, so text after the first
-                    // space never makes a line a directive or an expression; only the operator
-                    // branch receives the whole line.
+                    // space never makes a line a directive or an expression; each branch receives
+                    // the whole line.
                     string s = line.Split(new[] { ' ' }, 2)[0];
                     if (s == "") continue;
                     if (s.StartsWith("#"))
@@ -74,9 +75,9 @@ namespace StmParser
                         continue;
                     }
                     else if (s.StartsWith("!"))
-                        cur.stms.Add(DrctStmBase.FromString(this, s));
+                        cur.stms.Add(DrctStmBase.FromString(this, line));
                     else if (s.Contains("="))
-                        cur.stms.Add(new ExprStm(s));
+                        cur.stms.Add(new ExprStm(line));
                     else
                         cur.stms.Add(OperStmBase.FromString(line));
                 }

@@ -14,6 +14,7 @@ System.Collections.IEnumerator
     private System.Collections.IEnumerator stmEnumerator;
     private IEnumerator<StmBlockRef> refEnumerator;
     private StmBlockRef current;
+    internal StmBlock ado;
 
     public void Initialize() { }
 

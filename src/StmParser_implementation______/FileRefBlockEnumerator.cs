@@ -9,6 +9,9 @@ namespace StmParser_implementation______
 	{
 		private IEnumerator statementEnumerator;
 		private IEnumerator<StmParser.StmBlockRef> refEnumerator;
+		internal StmParser.StmBlock source;
+		private int state;
+		private StmParser.StmBlockRef currentBlockRef;
 		
 		public void Initialize()
 		{

@@ -6,6 +6,18 @@ using StmParser;
 
 namespace StmParser_implementation______ {
   public partial class FileRefEnumerator : IEnumerable<StmBlockRef>, IEnumerable, IEnumerator<StmBlockRef>, IDisposable, IEnumerator {
+    internal StmBlock adh;
+    private int adi;
+    private List<StmBase> acx;
+    private List<StmBase>.Enumerator acy;
+    private StmBase acz;
+    private IFileRefStm ada;
+    private bool adb;
+    private IEnumerable<StmBlockRef> adc;
+    private IEnumerable<StmBlockRef> ade;
+    private IEnumerator<StmBlockRef> adf;
+    private StmBlockRef adg;
+    private StmBlockRef adj;
     public void Initialize() {
     }
     public FileRefEnumerator() {

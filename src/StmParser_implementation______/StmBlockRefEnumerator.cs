@@ -3,6 +3,18 @@ namespace StmParser_implementation______
     
     public partial class StmBlockRefEnumerator: System.Collections.Generic.IEnumerable<StmParser.StmBlockRef>, System.Collections.IEnumerable, System.Collections.Generic.IEnumerator<StmParser.StmBlockRef>, System.Collections.IEnumerator
     {
+        internal StmParser.StmBlock adz;
+        private int aea;
+        private System.Collections.Generic.List<StmParser.StmBase> adq;
+        private System.Collections.Generic.List<StmParser.StmBase>.Enumerator adr;
+        private StmParser.StmBase ads;
+        private StmParser.IFileRefStm adt;
+        private bool adu;
+        private System.Collections.Generic.IEnumerable<StmParser.StmBlockRef> adv;
+        private System.Collections.Generic.IEnumerable<StmParser.StmBlockRef> adw;
+        private System.Collections.Generic.IEnumerator<StmParser.StmBlockRef> adx;
+        private StmParser.StmBlockRef ady;
+        private StmParser.StmBlockRef aeb;
         
         public void Initialize()
         {
