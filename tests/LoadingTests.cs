@@ -7,9 +7,11 @@ using Xunit;
 namespace Tests;
 
 // ScriptFile.RefNotLoadedFiles is static, so every test that loads files stays in this class.
-public class LoadingTests
+public class LoadingTests : IDisposable
 {
     readonly string dir = Directory.CreateTempSubdirectory().FullName;
+
+    public void Dispose() => Directory.Delete(dir, true);
 
     string Write(string name, string text)
     {
@@ -33,15 +35,14 @@ public class LoadingTests
     }
 
     [Theory]
+    [InlineData(null)]
     [InlineData("#a\n#a\n")]
     [InlineData("jump a\n")]
     [InlineData("!include a.txt\n")]
     public void ScriptFileFailureNamesTheFile(string text)
     {
-        string path = Write("bad.txt", text);
+        string path = text == null ? Path.Combine(dir, "none.txt") : Write("bad.txt", text);
         Assert.Contains(path, Assert.Throws<ScriptDecodeException>(() => new ScriptFile(path)).Message);
-        string missing = Path.Combine(dir, "none.txt");
-        Assert.Contains(missing, Assert.Throws<ScriptDecodeException>(() => new ScriptFile(missing)).Message);
     }
 
     [Fact]

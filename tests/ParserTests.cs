@@ -27,6 +27,8 @@ public class ParserTests
         Assert.Equal("", Assert.IsType<OptSLiteralExpr>(new UnOptSVarExpr("w").FixVarExprs(sn, ss, so, nn, ns, no)).res);
         Assert.IsType<OptNLiteralExpr>(new UnOptOVarExpr("w").FixVarExprs(sn, ss, so, nn, ns, no));
         Assert.Equal("int_var[?]", new UnOptNVarExpr("v").ToString());
+        Assert.Equal("str_var[?]", new UnOptSVarExpr("v").ToString());
+        Assert.Equal("obj_var[?]", new UnOptOVarExpr("v").ToString());
     }
 
     [Fact]
