@@ -1,22 +1,16 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PABCSystem_implementation______;
 using StmParser;
 
 namespace StmParser_implementation______ {
   public partial class FileRefEnumerator : IEnumerable<StmBlockRef>, IEnumerable, IEnumerator<StmBlockRef>, IDisposable, IEnumerator {
     internal StmBlock adh;
     private int adi;
-    private List<StmBase> acx;
     private List<StmBase>.Enumerator acy;
     private StmBase acz;
-    private IFileRefStm ada;
     private bool adb;
-    private IEnumerable<StmBlockRef> adc;
-    private IEnumerable<StmBlockRef> ade;
     private IEnumerator<StmBlockRef> adf;
-    private StmBlockRef adg;
     private StmBlockRef adj;
     public void Initialize() {
     }
@@ -31,27 +25,23 @@ namespace StmParser_implementation______ {
       // references rather than taking the next statement.
       bool resuming = adi != 0;
       if (!resuming) {
-        acx = adh.stms;
-        acy = acx.GetEnumerator();
+        acy = adh.stms.GetEnumerator();
       }
       while (resuming || acy.MoveNext()) {
         if (!resuming) {
           acz = acy.Current;
           adb = false;
-          if (PABCSystem.PABCSystem.__TypeCheckAndAssignForIsMatch<IFileRefStm>(acz as object, ref ada)) {
+          if (acz is IFileRefStm stm) {
             adb = true;
-            PABCSystem_implementation______.PABCSystem_implementation______.Deconstruct<IFileRefStm>(ada, ref k);
+            k = stm;
           }
           // Statements not referring to files are skipped.
           if (!adb) continue;
-          adc = k.GetRefs();
-          ade = adc;
-          adf = ade.GetEnumerator();
+          adf = k.GetRefs().GetEnumerator();
         }
         resuming = false;
         if (adf.MoveNext()) {
-          adg = adf.Current;
-          adj = adg;
+          adj = adf.Current;
           adi = 1;
           return true;
         }

@@ -5,15 +5,10 @@ namespace StmParser_implementation______
     {
         internal StmParser.StmBlock adz;
         private int aea;
-        private System.Collections.Generic.List<StmParser.StmBase> adq;
         private System.Collections.Generic.List<StmParser.StmBase>.Enumerator adr;
         private StmParser.StmBase ads;
-        private StmParser.IFileRefStm adt;
         private bool adu;
-        private System.Collections.Generic.IEnumerable<StmParser.StmBlockRef> adv;
-        private System.Collections.Generic.IEnumerable<StmParser.StmBlockRef> adw;
         private System.Collections.Generic.IEnumerator<StmParser.StmBlockRef> adx;
-        private StmParser.StmBlockRef ady;
         private StmParser.StmBlockRef aeb;
         
         public void Initialize()
@@ -43,8 +38,7 @@ namespace StmParser_implementation______
             bool resumeInner = this.aea != 0;
             if (!resumeInner)
             {
-                this.adq = this.adz.stms;
-                this.adr = this.adq.GetEnumerator();
+                this.adr = this.adz.stms.GetEnumerator();
             }
             while (true)
             {
@@ -58,25 +52,22 @@ namespace StmParser_implementation______
                     this.adu = false;
                     // When the type check fails, adu stays false and the continue below skips the
                     // statement.
-                    if (PABCSystem.PABCSystem.__TypeCheckAndAssignForIsMatch<StmParser.IFileRefStm>(this.ads, ref this.adt) == true)
+                    if (this.ads is StmParser.IFileRefStm stm)
                     {
                         this.adu = true;
-                        PABCSystem_implementation______.PABCSystem_implementation______.Deconstruct<StmParser.IFileRefStm>(this.adt, ref _fileref);
+                        _fileref = stm;
                     }
                     if (this.adu == false)
                     {
                         continue;
                     }
-                    this.adv = _fileref.GetRefs();
-                    this.adw = this.adv;
-                    this.adx = this.adw.GetEnumerator();
+                    this.adx = _fileref.GetRefs().GetEnumerator();
                 }
                 // Cleared so that, once adx is exhausted, the loop fetches the next statement.
                 resumeInner = false;
                 if (this.adx.MoveNext())
                 {
-                    this.ady = this.adx.Current;
-                    this.aeb = this.ady;
+                    this.aeb = this.adx.Current;
                     // Marks this instance as started, so GetEnumerator hands out a fresh instance
                     // instead.
                     this.aea = 1;
@@ -111,7 +102,7 @@ namespace StmParser_implementation______
         {
             get
             {
-                return ((StmParser.StmBlockRef)(this.aeb));
+                return this.aeb;
             }
         }
         
