@@ -31,7 +31,7 @@ namespace StmParser
         public IEnumerable<StmBlockRef> GetBlockRefs()
         {
             var r = new StmBlockRefEnumerator();
-            r.adz = this;
+            r.source = this;
             return r;
         }
     }

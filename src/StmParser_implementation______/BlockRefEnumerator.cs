@@ -14,7 +14,7 @@ System.Collections.IEnumerator
     private System.Collections.IEnumerator stmEnumerator;
     private IEnumerator<StmBlockRef> refEnumerator;
     private StmBlockRef current;
-    internal StmBlock ado;
+    internal StmBlock source;
 
     public void Initialize() { }
 
@@ -32,16 +32,16 @@ System.Collections.IEnumerator
         bool resume = state != 0;
         if (!resume)
         {
-            stmEnumerator = ((System.Collections.IEnumerable)ado.stms).GetEnumerator();
+            stmEnumerator = ((System.Collections.IEnumerable)source.stms).GetEnumerator();
         }
         while (true)
         {
             if (!resume)
             {
                 if (!stmEnumerator.MoveNext()) return false;
-                var block = stmEnumerator.Current as IFileRefStm;
-                if (block == null) continue;
-                IEnumerable<StmBlockRef> refs = block.GetRefs();
+                var fileRefStm = stmEnumerator.Current as IFileRefStm;
+                if (fileRefStm == null) continue;
+                IEnumerable<StmBlockRef> refs = fileRefStm.GetRefs();
                 refEnumerator = refs.GetEnumerator();
             }
             // Cleared after one pass so later iterations fetch the next statement.
@@ -66,11 +66,11 @@ System.Collections.IEnumerator
 
     public System.Collections.Generic.IEnumerator<StmBlockRef> GetEnumerator()
     {
-        // Only an unstarted instance returns itself; after a yield, a copy sharing ado starts its
+        // Only an unstarted instance returns itself; after a yield, a copy sharing source starts its
         // own walk, so enumerating again never continues a used one.
         if (state == 0) return this;
         var copy = new BlockRefEnumerator();
-        copy.ado = ado;
+        copy.source = source;
         return copy;
     }
 

@@ -72,14 +72,14 @@ namespace StmParser_implementation______
 		
 		public System.Collections.Generic.IEnumerator<StmParser.StmBlockRef> GetEnumerator()
 		{
-			FileRefBlockEnumerator a;
+			FileRefBlockEnumerator copy;
 			// An instance that has not started serves as its own enumerator; once started, a fresh
 			// copy sharing the same source is returned, so each new enumeration begins at the
 			// first statement.
 			if (state == 0) return this;
-			a = new FileRefBlockEnumerator();
-			a.source = source;
-			return a;
+			copy = new FileRefBlockEnumerator();
+			copy.source = source;
+			return copy;
 		}
 		
 		public void Dispose()

@@ -5,13 +5,13 @@ using StmParser;
 
 namespace StmParser_implementation______ {
   public partial class FileRefEnumerator : IEnumerable<StmBlockRef>, IEnumerable, IEnumerator<StmBlockRef>, IDisposable, IEnumerator {
-    internal StmBlock adh;
-    private int adi;
-    private List<StmBase>.Enumerator acy;
-    private StmBase acz;
-    private bool adb;
-    private IEnumerator<StmBlockRef> adf;
-    private StmBlockRef adj;
+    internal StmBlock source;
+    private int state;
+    private List<StmBase>.Enumerator statementEnumerator;
+    private StmBase statement;
+    private bool isFileRefStm;
+    private IEnumerator<StmBlockRef> refEnumerator;
+    private StmBlockRef current;
     public void Initialize() {
     }
     public FileRefEnumerator() {
@@ -20,51 +20,51 @@ namespace StmParser_implementation______ {
     public void Reset() {
     }
     public bool MoveNext() {
-      IFileRefStm k = default(IFileRefStm);
-      // Nonzero adi means a reference was already returned, so resume in the current statement's
+      IFileRefStm fileRefStm = default(IFileRefStm);
+      // Nonzero state means a reference was already returned, so resume in the current statement's
       // references rather than taking the next statement.
-      bool resuming = adi != 0;
+      bool resuming = state != 0;
       if (!resuming) {
-        acy = adh.stms.GetEnumerator();
+        statementEnumerator = source.stms.GetEnumerator();
       }
-      while (resuming || acy.MoveNext()) {
+      while (resuming || statementEnumerator.MoveNext()) {
         if (!resuming) {
-          acz = acy.Current;
-          adb = false;
-          if (acz is IFileRefStm stm) {
-            adb = true;
-            k = stm;
+          statement = statementEnumerator.Current;
+          isFileRefStm = false;
+          if (statement is IFileRefStm stm) {
+            isFileRefStm = true;
+            fileRefStm = stm;
           }
           // Statements not referring to files are skipped.
-          if (!adb) continue;
-          adf = k.GetRefs().GetEnumerator();
+          if (!isFileRefStm) continue;
+          refEnumerator = fileRefStm.GetRefs().GetEnumerator();
         }
         resuming = false;
-        if (adf.MoveNext()) {
-          adj = adf.Current;
-          adi = 1;
+        if (refEnumerator.MoveNext()) {
+          current = refEnumerator.Current;
+          state = 1;
           return true;
         }
       }
       return false;
     }
     object IEnumerator.Current {
-      get { return adj; }
+      get { return current; }
     }
     IEnumerator IEnumerable.GetEnumerator() {
       return GetEnumerator();
     }
     public StmBlockRef Current {
-      get { return adj; }
+      get { return current; }
     }
     public IEnumerator<StmBlockRef> GetEnumerator() {
-      FileRefEnumerator g;
-      // Only an unstarted enumerator returns itself; otherwise a fresh one over the same adh is
+      FileRefEnumerator copy;
+      // Only an unstarted enumerator returns itself; otherwise a fresh one over the same source is
       // built, so every loop starts from the first statement.
-      if (adi == 0) return this;
-      g = new FileRefEnumerator();
-      g.adh = adh;
-      return g;
+      if (state == 0) return this;
+      copy = new FileRefEnumerator();
+      copy.source = source;
+      return copy;
     }
     public void Dispose() {
     }

@@ -3,13 +3,13 @@ namespace StmParser_implementation______
     
     public partial class StmBlockRefEnumerator: System.Collections.Generic.IEnumerable<StmParser.StmBlockRef>, System.Collections.IEnumerable, System.Collections.Generic.IEnumerator<StmParser.StmBlockRef>, System.Collections.IEnumerator
     {
-        internal StmParser.StmBlock adz;
-        private int aea;
-        private System.Collections.Generic.List<StmParser.StmBase>.Enumerator adr;
-        private StmParser.StmBase ads;
-        private bool adu;
-        private System.Collections.Generic.IEnumerator<StmParser.StmBlockRef> adx;
-        private StmParser.StmBlockRef aeb;
+        internal StmParser.StmBlock source;
+        private int state;
+        private System.Collections.Generic.List<StmParser.StmBase>.Enumerator statementEnumerator;
+        private StmParser.StmBase statement;
+        private bool isFileRefStm;
+        private System.Collections.Generic.IEnumerator<StmParser.StmBlockRef> refEnumerator;
+        private StmParser.StmBlockRef current;
         
         public void Initialize()
         {
@@ -27,50 +27,50 @@ namespace StmParser_implementation______
         }
         
         /// <summary>
-        /// Yields the block references of every IFileRefStm in adz.stms, statement by statement in
+        /// Yields the block references of every IFileRefStm in source.stms, statement by statement in
         /// list order. Other statements give nothing.
         /// </summary>
         public bool MoveNext()
         {
-            StmParser.IFileRefStm _fileref = default(StmParser.IFileRefStm);
-            // aea stays 0 until the first reference is returned, so a nonzero value means continue
-            // the current inner enumerator adx instead of restarting the statement list.
-            bool resumeInner = this.aea != 0;
+            StmParser.IFileRefStm fileRefStm = default(StmParser.IFileRefStm);
+            // state stays 0 until the first reference is returned, so a nonzero value means continue
+            // the current refEnumerator instead of restarting the statement list.
+            bool resumeInner = this.state != 0;
             if (!resumeInner)
             {
-                this.adr = this.adz.stms.GetEnumerator();
+                this.statementEnumerator = this.source.stms.GetEnumerator();
             }
             while (true)
             {
                 if (!resumeInner)
                 {
-                    if (this.adr.MoveNext() == false)
+                    if (this.statementEnumerator.MoveNext() == false)
                     {
                         return false;
                     }
-                    this.ads = this.adr.Current;
-                    this.adu = false;
-                    // When the type check fails, adu stays false and the continue below skips the
+                    this.statement = this.statementEnumerator.Current;
+                    this.isFileRefStm = false;
+                    // When the type check fails, isFileRefStm stays false and the continue below skips the
                     // statement.
-                    if (this.ads is StmParser.IFileRefStm stm)
+                    if (this.statement is StmParser.IFileRefStm stm)
                     {
-                        this.adu = true;
-                        _fileref = stm;
+                        this.isFileRefStm = true;
+                        fileRefStm = stm;
                     }
-                    if (this.adu == false)
+                    if (this.isFileRefStm == false)
                     {
                         continue;
                     }
-                    this.adx = _fileref.GetRefs().GetEnumerator();
+                    this.refEnumerator = fileRefStm.GetRefs().GetEnumerator();
                 }
-                // Cleared so that, once adx is exhausted, the loop fetches the next statement.
+                // Cleared so that, once refEnumerator is exhausted, the loop fetches the next statement.
                 resumeInner = false;
-                if (this.adx.MoveNext())
+                if (this.refEnumerator.MoveNext())
                 {
-                    this.aeb = this.adx.Current;
+                    this.current = this.refEnumerator.Current;
                     // Marks this instance as started, so GetEnumerator hands out a fresh instance
                     // instead.
-                    this.aea = 1;
+                    this.state = 1;
                     return true;
                 }
             }
@@ -80,43 +80,43 @@ namespace StmParser_implementation______
         {
             get
             {
-                return this.aeb;
+                return this.current;
             }
         }
         
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            StmBlockRefEnumerator _entr;
+            StmBlockRefEnumerator copy;
             // An instance that has not yielded yet is its own enumerator. A started one gets a new
-            // instance that shares adz and begins at the first statement.
-            if (this.aea == 0)
+            // instance that shares source and begins at the first statement.
+            if (this.state == 0)
             {
                 return this;
             }
-            _entr = new StmBlockRefEnumerator();
-            _entr.adz = this.adz;
-            return _entr;
+            copy = new StmBlockRefEnumerator();
+            copy.source = this.source;
+            return copy;
         }
         
         public StmParser.StmBlockRef Current
         {
             get
             {
-                return this.aeb;
+                return this.current;
             }
         }
         
         public System.Collections.Generic.IEnumerator<StmParser.StmBlockRef> GetEnumerator()
         {
-            StmBlockRefEnumerator _entr;
+            StmBlockRefEnumerator copy;
             // Same rule as the non-generic GetEnumerator.
-            if (this.aea == 0)
+            if (this.state == 0)
             {
                 return this;
             }
-            _entr = new StmBlockRefEnumerator();
-            _entr.adz = this.adz;
-            return _entr;
+            copy = new StmBlockRefEnumerator();
+            copy.source = this.source;
+            return copy;
         }
         
         public void Dispose()
