@@ -9,13 +9,13 @@ namespace StmParser
     public class ReturnExecuted : Exception
     {
 
-        public void hi()
+        public void Initialize()
         { }
         public ReturnExecuted()
             :
             base()
         {
-            this.hi();
+            this.Initialize();
         }
 
 
@@ -23,7 +23,7 @@ namespace StmParser
             :
             base(message)
         {
-            this.hi();
+            this.Initialize();
         }
 
 
@@ -31,7 +31,7 @@ namespace StmParser
             :
             base(message, innerException)
         {
-            this.hi();
+            this.Initialize();
         }
 
 
@@ -43,7 +43,7 @@ namespace StmParser
             :
             base(info, context)
         {
-            this.hi();
+            this.Initialize();
         }
         static ReturnExecuted()
         {

@@ -16,7 +16,7 @@ namespace StmParser
         public string full_name;
         public Dictionary<string, StmBlock> bls;
         public Script scr;
-        public void go()
+        public void Initialize()
         {
             if (String.IsNullOrEmpty(name)) name = "";
             if (String.IsNullOrEmpty(full_name)) full_name = "";
@@ -40,7 +40,7 @@ namespace StmParser
         }
         public ScriptFile(string fname)
         {
-            go();
+            Initialize();
             try
             {
                 FileInfo finf = new FileInfo(fname);
@@ -92,15 +92,15 @@ namespace StmParser
                 throw new ScriptDecodeException("The troubles with file " + fname + "\n" + e.Message);
             }
         }
-        protected internal ScriptFile() { go(); }
+        protected internal ScriptFile() { Initialize(); }
 
         internal static List<IOptExpr> RefNotLoadedFiles = new List<IOptExpr>();
     }
     public class RefFilesNotFound : PrecompilingException
     {
-        public void gr() { }
-        public RefFilesNotFound(ScriptFile source, IEnumerable<string> fns) : base(source, "Can't find files:\n" + string.Join("\n", fns)) { gr(); }
-        protected internal RefFilesNotFound() { gr(); }
+        public void Initialize() { }
+        public RefFilesNotFound(ScriptFile source, IEnumerable<string> fns) : base(source, "Can't find files:\n" + string.Join("\n", fns)) { Initialize(); }
+        protected internal RefFilesNotFound() { Initialize(); }
     }
     /// <summary>
     /// Прописать связи с файлами в данном
@@ -108,7 +108,7 @@ namespace StmParser
     public class FRef : DrctStmBase
     {
         public string[] fns;
-        public void gv() { }
+        public void Initialize() { }
         public override void Apply(ScriptFile fl)
         {
             string fl_path = Path.GetDirectoryName(fl.full_name);
@@ -124,10 +124,10 @@ namespace StmParser
             ScriptFile.RefNotLoadedFiles.AddRange(fns.Select(a => new OptSLiteralExpr(a) as IOptExpr));
         }
         public FRef(string[] par) {
-            gv();
+            Initialize();
             fns = par;
         }
-        protected internal FRef() { gv(); }
+        protected internal FRef() { Initialize(); }
     }
 
 }
