@@ -47,10 +47,10 @@ namespace StmParser
                 name = finf.Name;
                 full_name = finf.FullName;
                 FileStream fs=finf.OpenRead();
-                StreamReader sw = new System.IO.StreamReader(fs);
+                StreamReader reader = new System.IO.StreamReader(fs);
                 // The whole file is lower-cased before parsing, so block names, statements and
                 // referenced file names are compared in lower case.
-                string rt = sw.ReadToEnd().ToLower();
+                string rt = reader.ReadToEnd().ToLower();
                 string[] sps = { "\r" };
                 string cm = sps.Aggregate(rt, (acc, sp) => acc.Replace(sp, ""));
                 string[] lines = cm.Split('\n');
