@@ -38,10 +38,8 @@ namespace ExprParser
 
         public override string ToString()
         {
-            var str = "";
             // The slot is not known yet, so "?" stands in for the index.
-            str = "int_var[" + "?" + "]";
-            return str;
+            return "int_var[?]";
         }
     }
 
@@ -74,9 +72,7 @@ namespace ExprParser
 
         public override string ToString()
         {
-            var str = "";
-            str = "str_var[" + "?" + "]";
-            return str;
+            return "str_var[?]";
         }
     }
 
@@ -111,9 +107,7 @@ namespace ExprParser
 
         public override string ToString()
         {
-            var str = "";
-            str = "obj_var[" + "?" + "]";
-            return str;
+            return "obj_var[?]";
         }
     }
     #endregion

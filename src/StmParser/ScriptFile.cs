@@ -121,7 +121,7 @@ namespace StmParser
             List<string> not_found = fns.Where(a => !File.Exists(a)).ToList();
             // If any referenced file is missing, nothing is queued.
             if (not_found.Count>0) throw new RefFilesNotFound(fl, not_found);
-            ScriptFile.RefNotLoadedFiles.AddRange(fns.Select(a => new OptSLiteralExpr(a) as IOptExpr));
+            ScriptFile.RefNotLoadedFiles.AddRange(fns.Select(a => new OptSLiteralExpr(a)));
         }
         public FRef(string[] par) {
             Initialize();

@@ -34,7 +34,7 @@ namespace StmParser_implementation______
         {
             StmParser.IFileRefStm fileRefStm = default(StmParser.IFileRefStm);
             // state stays 0 until the first reference is returned, so a nonzero value means continue
-            // the current refEnumerator instead of restarting the statement list.
+            // the current inner enumerator refEnumerator instead of restarting the statement list.
             bool resumeInner = this.state != 0;
             if (!resumeInner)
             {
